@@ -1,6 +1,7 @@
 // The example host: Unity's part. It loads the scene, runs the frame loop at 50 frames a game second and
 // turns commands typed one a line into clicks, taps, keys and contacts, each followed by one frame.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 
@@ -58,5 +59,9 @@ public static class Program {
             + bird.transform.Find("body").GetComponent<UISpriteAnimation>().namePrefix
             + ", trophy " + (trophy.enabled ? trophy.spriteName : "none")
             + ", volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
+        var shown = new List<string>();
+        foreach (Transform child in GameObject.Find("UI Root").transform)
+            if (child.gameObject.activeSelf && child.gameObject.name.EndsWith("Container")) shown.Add(child.gameObject.name);
+        Console.WriteLine("shown: " + string.Join(", ", shown));
     }
 }
