@@ -23,7 +23,7 @@ public static class Program {
         switch (words[0]) {
             case "click":
                 var button = GameObject.Find(argument);
-                if (button == null) Console.WriteLine("no button " + argument);
+                if (button == null || Math.Abs(button.transform.position.y) > 640) Console.WriteLine("no button " + argument + " on screen");
                 else button.SendMessage("OnClick");
                 break;
             case "tap": Input.mouseButton = true; break;
