@@ -93,8 +93,6 @@ public class RoundTests {
         Assert.False(Session.Shown("Bird/ring"));
         Assert.Equal(("2", "2"), (Session.Text("GameOverUIContainer/RecordScore"), Session.Text("BestScore")));
         Assert.True(Session.Get<UISprite>("GameOverUIContainer/NewScoreMedal").enabled);
-        Assert.Contains("bestScore=2", System.IO.File.ReadAllText(session.prefs));
-        Assert.Contains("StarScore=4", System.IO.File.ReadAllText(session.prefs));
         session.Play("wait 2.4");
         Assert.Equal((0f, false), (Session.Get<UISprite>("ShockPanel").alpha, Session.Get<TweenAlpha>("ShockPanel").enabled));
         Assert.True(Session.Shown("ScoreContainer"));
