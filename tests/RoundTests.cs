@@ -107,6 +107,7 @@ public class RoundTests {
 
     [Theory]
     [InlineData(0, 8, "trophy_gold")]
+    [InlineData(0, 7, "trophy_silver")]
     [InlineData(1, 5, "trophy_silver")]
     [InlineData(0, 3, "trophy_bronze")]
     [InlineData(2, 2, null)]
