@@ -63,8 +63,10 @@ public static class Program {
         foreach (Transform child in GameObject.Find("UI Root").transform)
             if (child.gameObject.activeSelf && child.gameObject.name.EndsWith("Container")) shown.Add(child.gameObject.name);
         Console.WriteLine("shown: " + string.Join(", ", shown));
-        foreach (var name in new[] { "obstacle1", "obstacle2", "background", "Bird" })
-            Console.Write(name + " at " + GameObject.Find(name).transform.localPosition.x + ", " + GameObject.Find(name).transform.localPosition.y + "; ");
+        foreach (var name in new[] { "obstacle1", "obstacle2", "background", "Bird" }) {
+            var at = GameObject.Find(name).transform.localPosition;
+            Console.Write(name + " at " + at.x + ", " + at.y + "; ");
+        }
         Console.WriteLine();
     }
 }
