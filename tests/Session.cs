@@ -27,7 +27,7 @@ public class Session {
     }
 
     // Starts a round and takes the first tap.
-    public string Start(string button = "Play") => Play("click " + button, "wait 1", "tap");
+    public string Start() => Play("click Play", "wait 1", "tap");
 
     // Scores n goals at obstacle1, waiting for it to come round after each.
     public void Goals(int n) {
