@@ -29,7 +29,10 @@ public static class Program {
             case "tap": Input.mouseButton = true; break;
             case "esc": Input.key = KeyCode.Escape; break;
             case "touch": Touch(argument); break;
-            case "wait": frames = (int)Math.Round(float.Parse(argument, CultureInfo.InvariantCulture) / Time.deltaTime); break;
+            case "wait":
+                if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) goto default;
+                frames = (int)Math.Round(seconds / Time.deltaTime);
+                break;
             case "show": Show(); break;
             default: Console.WriteLine("commands: click NAME, tap, esc, touch PATH, wait SECONDS, show"); break;
         }

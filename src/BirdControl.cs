@@ -152,6 +152,8 @@ public class BirdControl : MonoBehaviour {
 		transform.localPosition = (Vector3)initPos;
 		transform.eulerAngles = new Vector3(0f, 0f, 0f);
 		rigidbody2D.fixedAngle = true;
+		rigidbody2D.velocity = new Vector2(0f, 0f);
+		rigidbody2D.angularVelocity = 0f;
 
         GameObject ringObj = transform.Find("ring").gameObject;
         NGUITools.SetActive(ringObj, true);

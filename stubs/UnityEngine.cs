@@ -134,6 +134,7 @@ public class Transform : Component, IEnumerable {
 
 public class Rigidbody2D : Component {
     public Vector2 velocity;
+    public float angularVelocity;
     public float gravityScale = 1;
     public bool fixedAngle;
 
@@ -154,6 +155,7 @@ public class Rigidbody2D : Component {
             }
         }
         transform.localPosition = next;
+        if (!fixedAngle) transform.eulerAngles += new Vector3(0, 0, angularVelocity * Time.deltaTime);
     }
 }
 

@@ -18,5 +18,6 @@ public class BootTests {
         Assert.Contains("interstitial ad loaded", printed);
         Assert.Contains("music: bgm", printed);
         Assert.Equal(BirdControl.STATE_READY, Session.Bird.state);
+        Assert.Contains("commands:", session.Play("wait", "wait 1,5"));
     }
 }

@@ -195,6 +195,8 @@ public class RoundTests {
         Assert.Equal(GameControl.STATE_READY, Session.Game.state);
         Assert.Equal(-1000, Session.At("GameOverUIContainer").localPosition.y);
         Assert.True(Session.Shown("Bird/ring") && Session.Shown("HelpContainer"));
+        session.Play("tap", "tap", "tap", "tap", "tap", "tap", "tap", "tap", "tap", "tap", "touch obstacle1/top", "wait 3.5", "click Retry", "wait 0.2");
+        Assert.Equal(new Vector3(-100, -280, 0), Session.At("Bird").localPosition);
     }
 
     [Fact]
