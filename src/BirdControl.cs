@@ -33,7 +33,7 @@ public class BirdControl : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		gameControlScript = GameObject.FindWithTag("GameController").GetComponent<GameControl>();
-		initPos = (Vector2)GameObject.FindWithTag("HeroPlacer").transform.localPosition;
+		initPos = GameObject.FindWithTag("HeroPlacer").transform.localPosition;
 	}
 	
 	// Update is called once per frame
@@ -149,7 +149,7 @@ public class BirdControl : MonoBehaviour {
 			_col.isTrigger = false;
 		}
 		
-		transform.localPosition = (Vector3)initPos;
+		transform.localPosition = initPos;
 		transform.eulerAngles = new Vector3(0f, 0f, 0f);
 		rigidbody2D.fixedAngle = true;
 		rigidbody2D.velocity = new Vector2(0f, 0f);
@@ -162,7 +162,7 @@ public class BirdControl : MonoBehaviour {
 
     public void MoveStartPos()
     {
-        transform.localPosition = (Vector2)new Vector2(initPos.x, transform.localPosition.y);
+        transform.localPosition = new Vector2(initPos.x, transform.localPosition.y);
     }
 
     public void setState(int newState)

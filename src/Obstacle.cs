@@ -20,8 +20,8 @@ public class Obstacle : MonoBehaviour {
 	void Start () {
 		gameControlScript = GameObject.FindWithTag("GameController").GetComponent<GameControl>();
 		
-		initPos = (Vector2)transform.localPosition;
-		respawnPos = (Vector2)GameObject.Find("ObstacleStartPoint").transform.localPosition;
+		initPos = transform.localPosition;
+		respawnPos = GameObject.Find("ObstacleStartPoint").transform.localPosition;
 		
 		scoreZone = transform.Find("goal").GetComponent<Collider2D>();
 		
@@ -35,9 +35,9 @@ public class Obstacle : MonoBehaviour {
 			
 			if (transform.localPosition.x < -450) {
 				scoreZone.enabled = true;
-				transform.localPosition = (Vector3)respawnPos;
+				transform.localPosition = respawnPos;
 				resetStars();
-				transform.localPosition = (Vector3)ResetVerticalOffset();
+				transform.localPosition = ResetVerticalOffset();
 				
 				if (gameControlScript.state == GameControl.STATE_GAMEOVER) {
 					isMoving = false;
@@ -57,12 +57,12 @@ public class Obstacle : MonoBehaviour {
 	}
 	
 	public void ResetPos() {
-		transform.localPosition = (Vector3)initPos;
+		transform.localPosition = initPos;
 	}
 	
 	public void StartMove() {
 		isMoving = true;
-		transform.localPosition = (Vector3)ResetVerticalOffset();
+		transform.localPosition = ResetVerticalOffset();
 	}
 
 

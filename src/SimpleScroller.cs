@@ -19,7 +19,7 @@ public class SimpleScroller : MonoBehaviour {
         
         if (transform.localPosition.x < -360)
         {
-            transform.localPosition = (Vector3)resetPos;
+            transform.localPosition = resetPos;
         }
 	
 	}
