@@ -144,9 +144,9 @@ public class BirdControl : MonoBehaviour {
         Debug.Log("리플레이 위해 재배치");
 		setState(STATE_READY);
 		sprAnim.namePrefix = "run_";
-		Collider2D[] col = GetComponents<Collider2D>();
-		foreach(Collider2D _col in col) {
-			_col.isTrigger = false;
+		Collider2D[] colliders = GetComponents<Collider2D>();
+		foreach(Collider2D col in colliders) {
+			col.isTrigger = false;
 		}
 		
 		transform.localPosition = initPos;

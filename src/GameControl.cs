@@ -274,10 +274,10 @@ public class GameControl : MonoBehaviour {
         Debug.Log("게임재시작 버튼 눌림");
         hero.GetComponent<BirdControl>().Respawn();
 
-        GameObject[] obsArr = GameObject.FindGameObjectsWithTag("ObstacleContainer");
-        foreach (GameObject o in obsArr)
+        GameObject[] obstacles = GameObject.FindGameObjectsWithTag("ObstacleContainer");
+        foreach (GameObject obstacle in obstacles)
         {
-            o.GetComponent<Obstacle>().ResetPos();
+            obstacle.GetComponent<Obstacle>().ResetPos();
         }
     }
 	
@@ -367,15 +367,15 @@ public class GameControl : MonoBehaviour {
 
 
 	private void ObsMoveStart() {
-		GameObject[] o = GameObject.FindGameObjectsWithTag("ObstacleContainer");
-        foreach (GameObject _o in o)
+		GameObject[] obstacles = GameObject.FindGameObjectsWithTag("ObstacleContainer");
+        foreach (GameObject obstacle in obstacles)
         {
-            _o.GetComponent<Obstacle>().ResetPos();
+            obstacle.GetComponent<Obstacle>().ResetPos();
         }
 
-        foreach (GameObject _o in o)
+        foreach (GameObject obstacle in obstacles)
         {
-            _o.GetComponent<Obstacle>().StartMove();
+            obstacle.GetComponent<Obstacle>().StartMove();
         }
 	}
 
@@ -407,24 +407,24 @@ public class GameControl : MonoBehaviour {
 
         spriteName = "obs_E";
 
-		GameObject[] o = GameObject.FindGameObjectsWithTag("Obstacle");
-        foreach (GameObject _o in o)
+		GameObject[] obstacles = GameObject.FindGameObjectsWithTag("Obstacle");
+        foreach (GameObject obstacle in obstacles)
         {
-            _o.GetComponent<UISprite>().spriteName = spriteName;
+            obstacle.GetComponent<UISprite>().spriteName = spriteName;
         }
 	}
 
 	private void AllTitleButtonLock() {
-		GameObject[] o = GameObject.FindGameObjectsWithTag("TitleButton");
-		foreach (GameObject _o in o) {
-			_o.GetComponent<UIButton>().enabled = false;
+		GameObject[] buttons = GameObject.FindGameObjectsWithTag("TitleButton");
+		foreach (GameObject button in buttons) {
+			button.GetComponent<UIButton>().enabled = false;
 		}
 	}
 
 	private void AllTitleButtonUnlock() {
-		GameObject[] o = GameObject.FindGameObjectsWithTag("TitleButton");
-		foreach (GameObject _o in o) {
-			_o.GetComponent<UIButton>().enabled = true;
+		GameObject[] buttons = GameObject.FindGameObjectsWithTag("TitleButton");
+		foreach (GameObject button in buttons) {
+			button.GetComponent<UIButton>().enabled = true;
 		}
 	}
 
@@ -595,11 +595,11 @@ public class GameControl : MonoBehaviour {
 
         print("prefix: " + sprNamePrefix + v);
 
-        GameObject[] o = GameObject.FindGameObjectsWithTag("VolButton");
-        foreach (GameObject _o in o)
+        GameObject[] buttons = GameObject.FindGameObjectsWithTag("VolButton");
+        foreach (GameObject button in buttons)
         {
-            _o.GetComponent<UISprite>().spriteName = sprNamePrefix + v;
-            _o.GetComponent<UIButton>().normalSprite = sprNamePrefix + v;
+            button.GetComponent<UISprite>().spriteName = sprNamePrefix + v;
+            button.GetComponent<UIButton>().normalSprite = sprNamePrefix + v;
         }
     }
 

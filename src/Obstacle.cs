@@ -69,9 +69,9 @@ public class Obstacle : MonoBehaviour {
     public void resetStars()
     {
         Transform starContainer = transform.Find("StarContainer");
-        foreach (Transform tf in starContainer)
+        foreach (Transform star in starContainer)
         {
-            tf.gameObject.GetComponent<StarControl>().show(true);
+            star.gameObject.GetComponent<StarControl>().show(true);
         }
 
     }
