@@ -132,7 +132,7 @@ public class GameControl : MonoBehaviour {
         //야간일 경우 텍스쳐 교체
         int hh = System.Convert.ToInt32(DateTime.Now.ToString("HH"));
         hh = 10;
-        if (hh > AD_SHOWING_RATE || (hh>=0 && hh<=8))
+        if (hh > 20 || (hh>=0 && hh<=8))
         { 
             Debug.Log("밤이다!!!");
             GameObject bgContainer = GameObject.FindWithTag("BackgroundContainer");
